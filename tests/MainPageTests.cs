@@ -1,0 +1,120 @@
+using System.Collections.Generic;
+using System.Linq;
+using Xamarin.Forms;
+using Xunit;
+
+namespace GalriTro.Tests
+{
+    public class MainPageTests
+    {
+        readonly ContentPage page = new App().MainPage;
+
+        // Taps each control as a person would: a key by its text, an image button by its image, a switch by its name.
+        void Tap(params string[] names)
+        {
+            foreach (var name in names)
+            {
+                var controls = Controls(page.Content).ToList();
+                var button = controls.OfType<Button>().FirstOrDefault(key => key.Text == name);
+                var imageButton = page.FindByName<Element>(name) as ImageButton
+                    ?? controls.OfType<ImageButton>().FirstOrDefault(control => ((FileImageSource)control.Source).File == name);
+                Assert.True(button != null || imageButton != null, name);
+                button?.SendClicked();
+                imageButton?.SendClicked();
+            }
+        }
+
+        static IEnumerable<Element> Controls(Element element)
+        {
+            var children = element is Layout layout ? layout.Children : Enumerable.Empty<Element>();
+            return children.SelectMany(Controls).Prepend(element);
+        }
+
+        // The display shows the number and each switch dip_N its bit of value 2^(N-1).
+        void AssertScreen(int number)
+        {
+            Assert.Equal(number.ToString(), page.FindByName<Label>("resultText").Text);
+            for (var n = 1; n <= 10; n++)
+            {
+                var image = ((FileImageSource)page.FindByName<ImageButton>("dip_" + n).Source).File;
+                Assert.Equal((number >> (n - 1) & 1) == 1 ? "Dip_ON.png" : "Dip_OFF.png", image);
+            }
+        }
+
+        [Fact]
+        public void StartsAtZeroWithAllSwitchesOff()
+        {
+            AssertScreen(0);
+        }
+
+        [Fact]
+        public void KeysAppendDigitsAndSetTheSwitches()
+        {
+            Tap("5", "1", "3");
+            AssertScreen(513);
+        }
+
+        [Theory]
+        [InlineData("1", "0", "2", "4")]
+        [InlineData("1", "0", "0", "0", "7")]
+        public void NumberOverLimitOrFifthDigitGoesBackToZero(params string[] keys)
+        {
+            Tap(keys);
+            AssertScreen(0);
+        }
+
+        [Fact]
+        public void UpAddsOneAndWrapsPast1023()
+        {
+            Tap("setaUP.png");
+            AssertScreen(1);
+            Tap("setaUP.png");
+            AssertScreen(2);
+            Tap("lixeira.png", "1", "0", "2", "3", "setaUP.png");
+            AssertScreen(0);
+        }
+
+        [Fact]
+        public void DownTakesOneAwayAndFromZeroGives1023()
+        {
+            Tap("setaDOWN.png");
+            AssertScreen(1023);
+            Tap("setaDOWN.png");
+            AssertScreen(1022);
+        }
+
+        [Fact]
+        public void BackspaceDropsTheLastDigitThenShowsZero()
+        {
+            Tap("4", "2", "backSpace.png");
+            AssertScreen(4);
+            Tap("backSpace.png");
+            AssertScreen(0);
+        }
+
+        [Fact]
+        public void ClearGoesBackToZero()
+        {
+            Tap("7", "7", "lixeira.png");
+            AssertScreen(0);
+        }
+
+        [Fact]
+        public void EachSwitchAddsItsValueWhenOffAndTakesItAwayWhenOn()
+        {
+            var number = 0;
+            for (var n = 1; n <= 10; n++)
+            {
+                Tap("dip_" + n);
+                number += 1 << (n - 1);
+                AssertScreen(number);
+            }
+            for (var n = 1; n <= 10; n++)
+            {
+                Tap("dip_" + n);
+                number -= 1 << (n - 1);
+                AssertScreen(number);
+            }
+        }
+    }
+}
