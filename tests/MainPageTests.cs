@@ -1,5 +1,4 @@
-using System.Collections.Generic;
-using System.Linq;
+using GalriTro.Example;
 using Xamarin.Forms;
 using Xunit;
 
@@ -9,25 +8,12 @@ namespace GalriTro.Tests
     {
         readonly ContentPage page = new App().MainPage;
 
-        // Taps each control as a person would: a key by its text, an image button by its image, a switch by its name.
         void Tap(params string[] names)
         {
             foreach (var name in names)
             {
-                var controls = Controls(page.Content).ToList();
-                var button = controls.OfType<Button>().FirstOrDefault(key => key.Text == name);
-                var imageButton = page.FindByName<Element>(name) as ImageButton
-                    ?? controls.OfType<ImageButton>().FirstOrDefault(control => ((FileImageSource)control.Source).File == name);
-                Assert.True(button != null || imageButton != null, name);
-                button?.SendClicked();
-                imageButton?.SendClicked();
+                Assert.True(Program.Tap(page, name), name);
             }
-        }
-
-        static IEnumerable<Element> Controls(Element element)
-        {
-            var children = element is Layout layout ? layout.Children : Enumerable.Empty<Element>();
-            return children.SelectMany(Controls).Prepend(element);
         }
 
         // The display shows the number and each switch dip_N its bit of value 2^(N-1).
@@ -115,6 +101,13 @@ namespace GalriTro.Tests
                 number -= 1 << (n - 1);
                 AssertScreen(number);
             }
+        }
+
+        [Fact]
+        public void ExampleTapsEachArgumentAndEndsOnAnUnknownOne()
+        {
+            Assert.Equal(0, Program.Main(new[] { "1", "0", "2", "3", "setaUP.png", "dip_10" }));
+            Assert.Equal(1, Program.Main(new[] { "1", "resultText" }));
         }
     }
 }
