@@ -11,7 +11,7 @@ namespace GalriTro.Example
     {
         public static int Main(string[] args)
         {
-            var page = new App().MainPage;
+            var page = (ContentPage)new App().MainPage;
             Print(page);
             foreach (var arg in args)
             {

@@ -258,6 +258,7 @@ namespace GalriTro
             if ((resultText.Text == "0"))
             {
                 resultText.Text = "";
+                currentState = 0;
             }
             currentState++; //soma 1 pra estado
 
@@ -318,6 +319,7 @@ namespace GalriTro
             if ((resultText.Text == "0") || (resultText.Text == ""))
             {
                 double Num = 1023;
+                currentState = 4;
                 string num = Convert.ToString(Num);
                 resultText.Text = num;
             }
@@ -325,6 +327,10 @@ namespace GalriTro
             {
                 double Num = Convert.ToDouble(resultText.Text) - 1;
 
+                if (Num == 0)
+                {
+                    currentState--;
+                }
                 if (Num == 9)
                 {
                     currentState--;
@@ -383,6 +389,7 @@ namespace GalriTro
             }
             string num = Convert.ToString(valor);
             resultText.Text = num;
+            currentState = valor == 0 ? 0 : num.Length;
 
             Converte_Dip();
         }
@@ -401,6 +408,7 @@ namespace GalriTro
             }
             string num = Convert.ToString(valor);
             resultText.Text = num;
+            currentState = valor == 0 ? 0 : num.Length;
 
             Converte_Dip();
         }
@@ -419,6 +427,7 @@ namespace GalriTro
             }
             string num = Convert.ToString(valor);
             resultText.Text = num;
+            currentState = valor == 0 ? 0 : num.Length;
 
             Converte_Dip();
         }
@@ -437,6 +446,7 @@ namespace GalriTro
             }
             string num = Convert.ToString(valor);
             resultText.Text = num;
+            currentState = valor == 0 ? 0 : num.Length;
 
             Converte_Dip();
         }
@@ -455,6 +465,7 @@ namespace GalriTro
             }
             string num = Convert.ToString(valor);
             resultText.Text = num;
+            currentState = valor == 0 ? 0 : num.Length;
 
             Converte_Dip();
         }
@@ -473,6 +484,7 @@ namespace GalriTro
             }
             string num = Convert.ToString(valor);
             resultText.Text = num;
+            currentState = valor == 0 ? 0 : num.Length;
 
             Converte_Dip();
         }
@@ -491,6 +503,7 @@ namespace GalriTro
             }
             string num = Convert.ToString(valor);
             resultText.Text = num;
+            currentState = valor == 0 ? 0 : num.Length;
 
             Converte_Dip();
         }
@@ -509,6 +522,7 @@ namespace GalriTro
             }
             string num = Convert.ToString(valor);
             resultText.Text = num;
+            currentState = valor == 0 ? 0 : num.Length;
 
             Converte_Dip();
         }
@@ -527,6 +541,7 @@ namespace GalriTro
             }
             string num = Convert.ToString(valor);
             resultText.Text = num;
+            currentState = valor == 0 ? 0 : num.Length;
 
             Converte_Dip();
         }
@@ -545,6 +560,7 @@ namespace GalriTro
             }
             string num = Convert.ToString(valor);
             resultText.Text = num;
+            currentState = valor == 0 ? 0 : num.Length;
 
             Converte_Dip();
         }

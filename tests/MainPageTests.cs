@@ -6,7 +6,7 @@ namespace GalriTro.Tests
 {
     public class MainPageTests
     {
-        readonly ContentPage page = new App().MainPage;
+        readonly ContentPage page = (ContentPage)new App().MainPage;
 
         void Tap(params string[] names)
         {
@@ -38,6 +38,8 @@ namespace GalriTro.Tests
         {
             Tap("5", "1", "3");
             AssertScreen(513);
+            Tap("lixeira.png", "0", "1", "0", "2", "3");
+            AssertScreen(1023);
         }
 
         [Theory]
@@ -67,6 +69,10 @@ namespace GalriTro.Tests
             AssertScreen(1023);
             Tap("setaDOWN.png");
             AssertScreen(1022);
+            Tap("backSpace.png");
+            AssertScreen(102);
+            Tap("lixeira.png", "1", "setaDOWN.png", "1", "0", "2", "3");
+            AssertScreen(1023);
         }
 
         [Fact]
@@ -101,6 +107,8 @@ namespace GalriTro.Tests
                 number -= 1 << (n - 1);
                 AssertScreen(number);
             }
+            Tap("dip_10", "backSpace.png");
+            AssertScreen(51);
         }
 
         [Fact]

@@ -7,7 +7,7 @@ namespace Xamarin.Forms
 {
     public class Application
     {
-        public ContentPage MainPage { get; set; }
+        public Page MainPage { get; set; }
     }
 
     public class Element
@@ -15,7 +15,11 @@ namespace Xamarin.Forms
         internal readonly Dictionary<string, object> NameScope = new Dictionary<string, object>();
     }
 
-    public class ContentPage : Element
+    public class Page : Element
+    {
+    }
+
+    public class ContentPage : Page
     {
         public Element Content { get; set; }
     }
