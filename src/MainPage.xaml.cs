@@ -255,7 +255,7 @@ namespace GalriTro
         {
             var button = (Button)sender;
 
-            if ((resultText.Text == "0"))
+            if (resultText.Text == "0")
             {
                 resultText.Text = "";
                 currentState = 0;
@@ -352,9 +352,9 @@ namespace GalriTro
 
         public void OnSelectback(object sender, EventArgs e)//evento do botao backSpace
         {
-            if ((currentState > 0))
+            if (currentState > 0)
             {
-                if ((Convert.ToDouble(resultText.Text) > 0))
+                if (Convert.ToDouble(resultText.Text) > 0)
                 {
                     string text = resultText.Text;
 
@@ -362,12 +362,12 @@ namespace GalriTro
                     resultText.Text = text;
                     currentState--;
 
-                    if ((currentState == 0)  )
+                    if (currentState == 0)
                     {
                         resultText.Text = "0";
                     }
                     Converte_Dip();
-                    }
+                }
             }
             else
             {
