@@ -284,10 +284,8 @@ namespace GalriTro
         {
             if ((resultText.Text == "0") || (resultText.Text == ""))
             {
-                double Num = 1;
                 currentState = 1;
-                string num = Convert.ToString(Num);
-                resultText.Text = num;
+                resultText.Text = "1";
             }
             else
             {
@@ -308,8 +306,7 @@ namespace GalriTro
                 {
                     currentState++;
                 }
-                string num = Convert.ToString(Num);
-                resultText.Text = num;
+                resultText.Text = Convert.ToString(Num);
             }
             Converte_Dip();
         }
@@ -318,10 +315,8 @@ namespace GalriTro
         {
             if ((resultText.Text == "0") || (resultText.Text == ""))
             {
-                double Num = 1023;
                 currentState = 4;
-                string num = Convert.ToString(Num);
-                resultText.Text = num;
+                resultText.Text = "1023";
             }
             else
             {
@@ -343,8 +338,7 @@ namespace GalriTro
                 {
                     currentState--;
                 }
-                string num = Convert.ToString(Num);
-                resultText.Text = num;
+                resultText.Text = Convert.ToString(Num);
 
             }
             Converte_Dip();
